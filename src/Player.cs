@@ -88,6 +88,7 @@ public class Player : MonoBehaviour
         {
             fireNow = Time.time + fireRate;
             direction = Camera.main.ScreenToWorldPoint(Input.mousePosition) - transform.position;
+            direction.z = 0;
             // Normalizing makes bullet speed equal thrust whatever the cursor distance.
             direction.Normalize();
 
@@ -99,6 +100,7 @@ public class Player : MonoBehaviour
                 // Aiming from a point offset by (+1, +1) tilts this bullet slightly away from the
                 // main shot, while it still spawns at the player.
                 direction = Camera.main.ScreenToWorldPoint(Input.mousePosition) - new Vector3(transform.position.x + 1, transform.position.y + 1, 0);
+                direction.z = 0;
                 direction.Normalize();
 
                 GameObject bulletObj1 = Instantiate(virusBullet, new Vector3(transform.position.x, transform.position.y, 0), Quaternion.identity);
@@ -107,6 +109,7 @@ public class Player : MonoBehaviour
                 // The (-1, -1) offset tilts the second extra bullet to the other side, giving a
                 // three-way spread.
                 direction = Camera.main.ScreenToWorldPoint(Input.mousePosition) - new Vector3(transform.position.x - 1, transform.position.y - 1, 0);
+                direction.z = 0;
                 direction.Normalize();
 
                 GameObject bulletObj2 = Instantiate(virusBullet, new Vector3(transform.position.x, transform.position.y, 0), Quaternion.identity);
@@ -114,6 +117,7 @@ public class Player : MonoBehaviour
             }
             if(powerUp2){
                 direction = Camera.main.ScreenToWorldPoint(Input.mousePosition) - transform.position;
+                direction.z = 0;
                 direction.Normalize();
                 
                 GameObject bulletObj1 = Instantiate(virusBullet, new Vector3(transform.position.x, transform.position.y, 0), Quaternion.identity);
