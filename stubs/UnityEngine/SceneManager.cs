@@ -34,6 +34,7 @@ namespace UnityEngine.SceneManagement
 			sceneLoaded?.Invoke(name);
 		}
 
+		// As in Unity, the bodies move and their contacts are sent before Update.
 		public static void Step(float deltaTime)
 		{
 			Time.deltaTime = deltaTime;
@@ -52,6 +53,13 @@ namespace UnityEngine.SceneManagement
 					b.Call("Start");
 				}
 			}
+			foreach (GameObject o in objects) {
+				Rigidbody2D body = o.GetComponent<Rigidbody2D>();
+				if (body != null) {
+					o.transform.position += new Vector3(body.velocity.x, body.velocity.y, 0) * deltaTime;
+				}
+			}
+			SendContacts();
 			foreach (MonoBehaviour b in behaviours) {
 				b.Call("Update");
 			}
@@ -63,13 +71,6 @@ namespace UnityEngine.SceneManagement
 					}
 				}
 			}
-			foreach (GameObject o in objects) {
-				Rigidbody2D body = o.GetComponent<Rigidbody2D>();
-				if (body != null) {
-					o.transform.position += new Vector3(body.velocity.x, body.velocity.y, 0) * deltaTime;
-				}
-			}
-			SendContacts();
 			foreach (GameObject o in objects.FindAll(o => o.destroyed)) {
 				objects.Remove(o);
 				o.transform.SetParent(null);
