@@ -74,21 +74,23 @@ public class PlayerTests
 		Assert.Equal("6.00,8.00 6.00,8.00", Bullets());
 	}
 
+	// One volley at the cursor 3 units right of the Player and 4 up, with the power-ups given.
+	static string Volley(bool powerUp, bool powerUp2)
+	{
+		Play.Load("main");
+		Player.powerUp = powerUp;
+		Player.powerUp2 = powerUp2;
+		Input.mousePosition = new Vector3(580, 540, 0);
+		Input.mouseButtons[0] = true;
+		Play.Frames(1);
+		return Bullets();
+	}
+
 	[Fact]
 	public void PowerUpAddsTwoTiltedBulletsAndPowerUp2OneBackwards()
 	{
-		Play.Load("main");
-		Player.powerUp = true;
-		Input.mousePosition = new Vector3(580, 540, 0);
-		Input.mouseButtons[0] = true;
-		Play.Frames(1);
-		Assert.Equal("6.00,8.00 5.55,8.32 6.25,7.81", Bullets());
-		Play.Load("main");
-		Player.powerUp2 = true;
-		Input.mousePosition = new Vector3(580, 540, 0);
-		Input.mouseButtons[0] = true;
-		Play.Frames(1);
-		Assert.Equal("6.00,8.00 -6.00,-8.00", Bullets());
+		Assert.Equal("6.00,8.00 5.55,8.32 6.25,7.81", Volley(true, false));
+		Assert.Equal("6.00,8.00 -6.00,-8.00", Volley(false, true));
 	}
 
 	[Fact]
@@ -105,9 +107,8 @@ public class PlayerTests
 		Assert.False(anim.GetBool("isHit"));
 		foreach (string shown in new[] { "2,2,0", "2,1,0", "2,0,0", "1,0,0", "0,0,0" }) {
 			Assert.Equal("main", SceneManager.sceneName);
-			GameObject bullet = new GameObject("EnemyBullet") { tag = "EnemyBullet" };
-			bullet.AddComponent<Collider2D>();
-			bullet.transform.position = Player.transform.position;
+			GameObject enemyBullet = GameObject.Find("StationaryEnemy").GetComponent<StationaryEnemy>().enemyBullet;
+			GameObject bullet = Object.Instantiate(enemyBullet, Player.transform.position, Quaternion.identity);
 			Play.Frames(1);
 			Assert.Equal(shown, Shown(bar));
 			Assert.DoesNotContain(bullet, SceneManager.objects);
