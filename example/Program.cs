@@ -26,7 +26,7 @@ while ((line = Console.ReadLine()) != null) {
 				case "fire": Input.mouseButtons[0] = true; break;
 				case "release": Input.mouseButtons[0] = false; break;
 				case "button":
-					SceneManager.objects.Find(o => o.GetComponent<SwitchScenes>() != null)?.GetComponent<SwitchScenes>().changeScene(int.Parse(parts[1]));
+					GameObject.Find("Buttons")?.GetComponent<SwitchScenes>().changeScene(int.Parse(parts[1]));
 					break;
 				case "frames": frames = int.Parse(parts[1]); break;
 				case "show": show = true; break;
@@ -43,15 +43,14 @@ while ((line = Console.ReadLine()) != null) {
 		foreach (GameObject o in SceneManager.objects) {
 			Vector3 p = o.transform.position;
 			string text = o.name + " pos=" + Format(p.x) + "," + Format(p.y) + " rot=" + Format(o.transform.rotation.eulerAngles.z);
-			Rigidbody2D body = o.GetComponent<Rigidbody2D>();
-			if (body != null) {
+			if (o.GetComponent<Rigidbody2D>() is Rigidbody2D body) {
 				text += " vel=" + Format(body.velocity.x) + "," + Format(body.velocity.y);
 			}
-			if (o.GetComponent<Image>() != null) {
-				text += " sprite=" + o.GetComponent<Image>().sprite?.name;
+			if (o.GetComponent<Image>() is Image image) {
+				text += " sprite=" + image.sprite?.name;
 			}
-			if (o.GetComponent<Text>() != null) {
-				text += " text=" + o.GetComponent<Text>().text;
+			if (o.GetComponent<Text>() is Text intro) {
+				text += " text=" + intro.text;
 			}
 			Console.WriteLine(text);
 		}
