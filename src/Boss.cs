@@ -23,10 +23,11 @@ public class Boss : MonoBehaviour {
 	void Update () {
 
 		// Enemy death check runs before the move and fire steps so the friendly virus spawns at
-		// the last position; Destroy only takes effect at frame end, so this frame still fires.
+		// the last position; a dying boss neither moves nor fires.
 		if (health <= 0) {
 			Instantiate(friendlyVirus, new Vector3(transform.position.x, transform.position.y, 0), Quaternion.identity);
 			Destroy(gameObject);
+			return;
 		}
 
 		// Rotation is per frame, not time-scaled; ChangeRotation flips the sign of turnSpeed every

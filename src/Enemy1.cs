@@ -37,6 +37,7 @@ public class Enemy1 : MonoBehaviour {
 		if (health <= 0) {
 			Instantiate(friendlyVirus, new Vector3(transform.position.x, transform.position.y, 0), Quaternion.identity);
 			Destroy(gameObject);
+			return;
 		}
 
 		// Fixed spin of 3 degrees per frame clockwise, so the spin speed depends on frame rate.

@@ -31,6 +31,7 @@ public class EnemyBasic : MonoBehaviour {
 		if (health <= 0) {
 			Instantiate(friendlyVirus, new Vector3(transform.position.x, transform.position.y, 0), Quaternion.identity);
 			Destroy(gameObject);
+			return;
 		}
 
 		// Movement is per frame, not scaled by time, so speed is units per frame.

@@ -28,6 +28,7 @@ public class StationaryEnemy : MonoBehaviour
             // The friendly unit appears where the enemy stood, at z 0.
             Instantiate(friendlyVirus, new Vector3(transform.position.x, transform.position.y, 0), Quaternion.identity);
             Destroy(this.gameObject);
+            return;
         }
 
         //for shooting at a player
