@@ -23,7 +23,7 @@ public class Fodder : MonoBehaviour {
 		// Each player bullet takes 25 health, so 100 health needs four hits.
 		if (other.gameObject.tag == "playerBullet") {
 			Destroy(other.gameObject);
-			health -= (25);
+			health -= 25;
 		}
 	}
 }
